@@ -12,7 +12,7 @@ public class Help : MonoBehaviour {
 		// Loads scene index 0, so build order decides which scene opens.
 		Application.LoadLevel(0);
 	}
-	public void Main(){
+	public void Awake(){
 		guiText.material.color=Color.green;
 	}
 }

@@ -1,10 +1,7 @@
 using UnityEngine;
 
 public class color : MonoBehaviour {
-	/// <summary>
-	/// Main is not a Unity message in C#, so nothing calls this automatically.
-	/// </summary>
-	public void Main(){
+	public void Awake(){
 		guiText.material.color=Color.black;
 	}
 }

@@ -45,7 +45,7 @@ public static class Player
 		while (!Application.hasQuit && (line = Console.ReadLine()) != null)
 		{
 			var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries).ToList();
-			int frames = 1;
+			int frames;
 			if (words.Count > 0 && int.TryParse(words[0], out frames))
 				words.RemoveAt(0);
 			else
@@ -53,7 +53,7 @@ public static class Player
 			var over = words.LastOrDefault(w => GameObject.Find(w) != null);
 			var keys = words.Where(w => w != over).ToList();
 			for (int i = 0; i < frames && !Application.hasQuit; i++)
-				Application.Frame(keys, over == null ? null : GameObject.Find(over));
+				Application.Frame(keys, GameObject.Find(over));
 			Console.WriteLine(Application.hasQuit ? "quit" : State(over));
 		}
 	}
@@ -64,13 +64,14 @@ public static class Player
 		if (Application.loadedLevel == 1)
 		{
 			var blades = GameObject.Find("Blades");
+			var head = GameObject.Find("Head");
 			var spin = blades.animation["xuanzhuan"];
 			s += $"  Level {Text("Level")}  Time {Text("Time")}  blades {(spin.enabled ? "on x" + spin.speed.ToString("0.##") : "off")}"
-				+ $"  volume {blades.audio.volume:0.###}  swing {(GameObject.Find("Head").animation["yaotou"].enabled ? "on" : "off")}"
-				+ $"  tilt {GameObject.Find("Head").GetComponent<updown>().dcount}  fan {Name(GameObject.Find("Fan").renderer.material.color)}"
+				+ $"  volume {blades.audio.volume:0.###}  swing {(head.animation["yaotou"].enabled ? "on" : "off")}"
+				+ $"  tilt {head.GetComponent<updown>().dcount}  fan {Name(GameObject.Find("Fan").renderer.material.color)}"
 				+ $"  camera {GameObject.Find("Camera").transform.position}";
 		}
-		var o = over == null ? null : GameObject.Find(over);
+		var o = GameObject.Find(over);
 		if (o != null)
 			s += $"  pointer {over} {Name(o.guiText.text != "" ? o.guiText.material.color : o.renderer.material.color)}";
 		return s;

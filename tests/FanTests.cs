@@ -18,7 +18,7 @@ public class FanTests
 	static void Play(int frames, string over = null, params string[] keys)
 	{
 		for (int i = 0; i < frames; i++)
-			Application.Frame(keys, over == null ? null : GameObject.Find(over));
+			Application.Frame(keys, GameObject.Find(over));
 	}
 
 	// Released first, so each call is a new press, then held for one frame.

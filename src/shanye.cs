@@ -5,8 +5,6 @@ public class shanye : MonoBehaviour
 	public static int xz;
 	public void Update()
 	{
-		// Volume is 0, 0.333, 0.666 or 0.999 from level, and silent while stopped.
-		audio.volume=xz*leftknob.levelcount*0.333f;
 		animation["xuanzhuan"].layer = 1;
 		// Timer -1 also counts as nonzero, so the blades keep spinning.
 		if ((leftknob.levelcount!=0)&&(rightknob.timecount!=0))
@@ -21,5 +19,7 @@ public class shanye : MonoBehaviour
 			animation.Stop("xuanzhuan");
 			xz=0;
 		}	
+		// Volume is 0, 0.333, 0.666 or 0.999 from level, and silent while stopped.
+		audio.volume=xz*leftknob.levelcount*0.333f;
 	}
 }

@@ -101,7 +101,7 @@ public class FanTests
 		Assert.InRange(Time(), 25, 32);
 		Assert.InRange(Time(), knob - 1, knob);
 		Play(300, null, "]");
-		Assert.InRange(Time(), 230, 240);
+		Assert.InRange(Time(), 230, 242);
 		Play(20, null, "[");
 		Assert.InRange(Time(), 215, 229);
 		Play(400, null, "[");

@@ -17,13 +17,9 @@ public class cameracontrol : MonoBehaviour {
 			}
 		}
 		// Out of bounds or too close in, snap back to x -3, z 0.
-		var x1 = -3;
-		var pos1 = transform.position;
-		pos1.x = x1;
-		transform.position = pos1;
-		var z1 = 0;
-		var pos2 = transform.position;
-		pos2.z = z1;
-		transform.position = pos2;
+		var pos = transform.position;
+		pos.x = -3;
+		pos.z = 0;
+		transform.position = pos;
 	}
 }

@@ -21,18 +21,16 @@ public class colorbutton : MonoBehaviour
 		// frame.
 		if ((mouseon!=0&&(Input.GetButtonDown("Fire1")))||Input.GetKeyDown(KeyCode.P))
 		{
-			float newY=0.540f;
 			Vector3 pos = transform.position;
-			pos.y = newY;
+			pos.y = 0.540f;
 			transform.position = pos;
 			// Read by colorcontrol, which advances one colour per frame this stays 1.
 			cbutton=1;
 		}
 		else
 		{
-			float newY=0.575f;
 			Vector3 pos = transform.position;
-			pos.y = newY;
+			pos.y = 0.575f;
 			transform.position = pos;
 			cbutton=0;
 		}

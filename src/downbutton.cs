@@ -20,17 +20,15 @@ public class downbutton : MonoBehaviour
 		// GetButton and GetKey hold while pressed, so the tilt keeps going while held.
 		if ((mouseon!=0&&(Input.GetButton("Fire1")))||Input.GetKey(KeyCode.O))
 		{
-			float newY=0.490f;
 			Vector3 pos = transform.position;
-			pos.y = newY;
+			pos.y = 0.490f;
 			transform.position = pos;
 			dbutton=1;
 		}
 		else
 		{
-			float newY=0.517f;
 			Vector3 pos = transform.position;
-			pos.y = newY;
+			pos.y = 0.517f;
 			transform.position = pos;
 			// Any frame without a press clears the flag that updown reads.
 			dbutton=0;

@@ -20,17 +20,15 @@ public class upbutton : MonoBehaviour
 		if ((mouseon!=0&&(Input.GetButton("Fire1")))||Input.GetKey(KeyCode.I))
 		{
 			// Pressed height; released height 0.517 restores the button.
-			float newY=0.490f;
 			Vector3 pos = transform.position;
-			pos.y = newY;
+			pos.y = 0.490f;
 			transform.position = pos;
 			ubutton=1;
 		}
 		else
 		{
-			float newY=0.517f;
 			Vector3 pos = transform.position;
-			pos.y = newY;
+			pos.y = 0.517f;
 			transform.position = pos;
 			ubutton=0;
 		}
